@@ -66,7 +66,7 @@ public class Program {
 
 	static void Main(string[] args) {
 		drag d = Build(args.Length == 2 ? int.Parse(args[0]) : 1920, args.Length == 2 ? int.Parse(args[1]) : 1080);
-		Engine.Step(1 / 30f);
+		Frames(1);
 		Console.WriteLine("start rect1=" + d.rect1 + " rect2=" + d.rect2);
 		string line;
 		while ((line = Console.ReadLine()) != null) {
