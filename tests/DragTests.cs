@@ -22,7 +22,7 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J1_StartLaysOutTheButtonAreasAndFindsTheLauncher() {
+	public void StartLaysOutTheButtonAreasAndFindsTheLauncher() {
 		Frames(1);
 		Assert.Equal(new Rect(0, 840, 384, 270), d.rect1);
 		Assert.Equal(new Rect(1600, 840, 384, 270), d.rect2);
@@ -31,7 +31,7 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J2_UpdateKeepsTheLauncherAboveTheBallFacingAsTheOwner() {
+	public void UpdateKeepsTheLauncherAboveTheBallFacingAsTheOwner() {
 		d.ball.transform.position = new Vector3(1, 0, 2);
 		d.ballscript.owner = GameObject.Find("Player1");
 		d.ballscript.owner.transform.eulerAngles = new Vector3(0, 90, 0);
@@ -42,7 +42,7 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J3_PowerChargesWhileHeldAndTheBarHidesAfterRelease() {
+	public void PowerChargesWhileHeldAndTheBarHidesAfterRelease() {
 		d.ballscript.owner = GameObject.Find("Player1");
 		Frames(1);
 		d.power = 50;
@@ -62,7 +62,7 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J3_TheBarNeedsAnOwnerARepressKeepsItAndChasingStatesPass() {
+	public void TheBarNeedsAnOwnerARepressKeepsItAndChasingStatesPass() {
 		Frames(1);
 		Button("On_ButtonDown", "Pass");
 		Button("On_ButtonUp", "Pass");
@@ -88,7 +88,7 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J4_TouchesSetStartposHitposAndPlayUntilDisabled() {
+	public void TouchesSetStartposHitposAndPlayUntilDisabled() {
 		Frames(1);
 		EasyTouch.FingerDown(new Vector2(960, 270));
 		Near(new Vector3(0, 0, -11.55f), d.startpos);
@@ -108,7 +108,7 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J4_AFirstTouchOffLayer8LeavesStartpos() {
+	public void AFirstTouchOffLayer8LeavesStartpos() {
 		Frames(1);
 		GameObject.Find("Pitch").SetActive(false);
 		EasyTouch.FingerDown(new Vector2(960, 270));
@@ -117,14 +117,14 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J5_CheckplayerhitGivesThePlayerUnderATouch() {
+	public void CheckplayerhitGivesThePlayerUnderATouch() {
 		Frames(1);
 		Assert.Same(GameObject.Find("Oponent1"), d.checkplayerhit(new Gesture { position = new Vector2(1200, 780) }));
 		Assert.Null(d.checkplayerhit(new Gesture { position = new Vector2(960, 100) }));
 	}
 
 	[Fact]
-	public void J6_APlayerTeam1ShotFliesCurvingTowardTheCentre() {
+	public void APlayerTeam1ShotFliesCurvingTowardTheCentre() {
 		GameObject kicker = GameObject.Find("Player1");
 		kicker.transform.eulerAngles = new Vector3(0, 90, 0);
 		d.ball.transform.position = new Vector3(6.6f, 0, 0);
@@ -148,7 +148,7 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J6_AGoalkickFacesDownThePitchFromEitherHalf() {
+	public void AGoalkickFacesDownThePitchFromEitherHalf() {
 		Frames(1);
 		d.ball.transform.position = new Vector3(0, 0, -20);
 		d.shoot("goalkick", GameObject.Find("Player1"));
@@ -159,7 +159,7 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J6_APassReachesTheNearestTeammateOrLaunchesNothing() {
+	public void APassReachesTheNearestTeammateOrLaunchesNothing() {
 		GameObject kicker = GameObject.Find("Player1");
 		Rigidbody body = d.ball.GetComponent<Rigidbody>();
 		d.ball.transform.position = new Vector3(-12, 0, -8);
@@ -183,14 +183,14 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J7_SearchPlayerNearBallGivesTheNearestPlayer() {
+	public void SearchPlayerNearBallGivesTheNearestPlayer() {
 		Frames(1);
 		d.ball.transform.position = new Vector3(12, 0, 4);
 		Assert.Same(GameObject.Find("Oponent1"), d.SearchPlayerNearBall(d.inGame.oponents));
 	}
 
 	[Fact]
-	public void J7_SearchPlayerNearBallSkipsTheOwnerAndUnselectablePlayers() {
+	public void SearchPlayerNearBallSkipsTheOwnerAndUnselectablePlayers() {
 		Frames(1);
 		d.ball.transform.position = new Vector3(-12, 0, -8);
 		d.ballscript.owner = GameObject.Find("Player1");
