@@ -222,7 +222,6 @@ public class drag :MonoBehaviour {
 			{
 				
 				target.transform.position = p.transform.position;
-				float distance = Vector3.Distance(target.transform.position,ball.transform.position);
 				// The pass is launched through pro, not shootkick, so the shooting values set
 				// above do not shape it.
 				pro.tir(0.75f);
